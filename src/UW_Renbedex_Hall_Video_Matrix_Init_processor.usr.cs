@@ -182,7 +182,7 @@ public override void LogosSplusInitialize()
         {
             // IN signals take join numbers 1 to 16, right after IN_NONE at 0; OUT starts at 17, so
             // the two button arrays never share a number.
-            IN[i+1] = new Crestron.Logos.SplusObjects.DigitalInput( IN__DigitalInput__ + i, 1, this );
+            IN[i+1] = new Crestron.Logos.SplusObjects.DigitalInput( IN__DigitalInput__ + i, IN__DigitalInput__, this );
             m_DigitalInputList.Add( IN__DigitalInput__ + i, IN[i+1] );
         }
         
