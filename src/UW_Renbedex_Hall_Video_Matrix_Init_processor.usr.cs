@@ -49,7 +49,7 @@ namespace UserModule_UW_RENBEDEX_HALL_VIDEO_MATRIX_INIT_PROCESSOR
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
-                ushort __invoke_index__ = (ushort) 0;
+                ushort LAMP = (ushort) 0;
                 ushort LASTPRESSED = 0;
                 
                 
@@ -63,10 +63,10 @@ namespace UserModule_UW_RENBEDEX_HALL_VIDEO_MATRIX_INIT_PROCESSOR
                 int __FN_FORSTEP_VAL__1 = (int)1;  
                 // Every selection lamp is cleared before the pressed one is lit, so at most one
                 // lamp stays on even when presses come in quick succession.
-                for ( __invoke_index__  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (__invoke_index__  >= __FN_FORSTART_VAL__1) && (__invoke_index__  <= __FN_FOREND_VAL__1) ) : ( (__invoke_index__  <= __FN_FORSTART_VAL__1) && (__invoke_index__  >= __FN_FOREND_VAL__1) ) ; __invoke_index__  += (ushort)__FN_FORSTEP_VAL__1)
+                for ( LAMP  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (LAMP  >= __FN_FORSTART_VAL__1) && (LAMP  <= __FN_FOREND_VAL__1) ) : ( (LAMP  <= __FN_FORSTART_VAL__1) && (LAMP  >= __FN_FOREND_VAL__1) ) ; LAMP  += (ushort)__FN_FORSTEP_VAL__1)
                     { 
                     __context__.SourceCodeLine = 67;
-                    OUTPUTSEL [ __invoke_index__] . Value = (ushort) (0) ; 
+                    OUTPUTSEL [ LAMP] . Value = (ushort) (0) ; 
                     __context__.SourceCodeLine = 66;
                     } 
                 
