@@ -58,12 +58,9 @@ namespace UserModule_UW_RENBEDEX_HALL_VIDEO_MATRIX_INIT_PROCESSOR
                 // this matches OUTPUTSEL and OUTPUT, which are also indexed from 1.
                 LASTPRESSED = (ushort) ( Crestron.Logos.SplusLibrary.Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
                 __context__.SourceCodeLine = 66;
-                ushort __FN_FORSTART_VAL__1 = (ushort) (1);
-                ushort __FN_FOREND_VAL__1 = (ushort)16;
-                int __FN_FORSTEP_VAL__1 = (int)1;  
                 // Every selection lamp is cleared before the pressed one is lit, so at most one
                 // lamp stays on even when presses come in quick succession.
-                for ( LAMP  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (LAMP  >= __FN_FORSTART_VAL__1) && (LAMP  <= __FN_FOREND_VAL__1) ) : ( (LAMP  <= __FN_FORSTART_VAL__1) && (LAMP  >= __FN_FOREND_VAL__1) ) ; LAMP  += (ushort)__FN_FORSTEP_VAL__1)
+                for ( LAMP = 1; LAMP <= 16; LAMP++ )
                     { 
                     __context__.SourceCodeLine = 67;
                     OUTPUTSEL [ LAMP] . Value = (ushort) (0) ; 
