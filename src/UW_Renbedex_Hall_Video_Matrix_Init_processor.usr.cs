@@ -49,7 +49,7 @@ namespace UserModule_UW_RENBEDEX_HALL_VIDEO_MATRIX_INIT_PROCESSOR
             try
             {
                 SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
-                ushort LAMP = (ushort) 0;
+                ushort LAMP = 0;
                 ushort LASTPRESSED = 0;
                 
                 
@@ -63,16 +63,16 @@ namespace UserModule_UW_RENBEDEX_HALL_VIDEO_MATRIX_INIT_PROCESSOR
                 for ( LAMP = 1; LAMP <= 16; LAMP++ )
                     { 
                     __context__.SourceCodeLine = 67;
-                    OUTPUTSEL [ LAMP] . Value = (ushort) (0) ; 
+                    OUTPUTSEL [ LAMP] . Value = 0 ; 
                     __context__.SourceCodeLine = 66;
                     } 
                 
                 __context__.SourceCodeLine = 68;
-                OUTPUTSEL [ LASTPRESSED] . Value = (ushort) (1) ; 
+                OUTPUTSEL [ LASTPRESSED] . Value = 1 ; 
                 __context__.SourceCodeLine = 69;
                 // Storing the 1-based index keeps 0 free to mean "no output armed", which the
                 // input and none handlers test for.
-                _SplusNVRAM.ARMED_OUTPUT = (ushort) ( LASTPRESSED ) ; 
+                _SplusNVRAM.ARMED_OUTPUT = LASTPRESSED ; 
                 
             }
             catch(System.Exception e) { ObjectCatchHandler(e); }
@@ -107,7 +107,7 @@ namespace UserModule_UW_RENBEDEX_HALL_VIDEO_MATRIX_INIT_PROCESSOR
                     // The route value is the input number itself, from 1 to 16; pressing input 5
                     // while output 3 is armed sets the third OUTPUT element to 5. The output stays
                     // armed, so later input presses reroute the same output.
-                    OUTPUT [ _SplusNVRAM.ARMED_OUTPUT].Value = (ushort) (CURRENT_INPUT) ; 
+                    OUTPUT [ _SplusNVRAM.ARMED_OUTPUT].Value = CURRENT_INPUT ; 
                     } 
                 
                 } 
@@ -136,7 +136,7 @@ private object IN_NONE_OnPush_2(object __EventInfo__)
                 { 
                 __context__.SourceCodeLine = 84;
                 // Zero is the route value for "no input", since real inputs are numbered from 1.
-                OUTPUT [ _SplusNVRAM.ARMED_OUTPUT].Value = (ushort) (0) ; 
+                OUTPUT [ _SplusNVRAM.ARMED_OUTPUT].Value = 0 ; 
                 } 
             
             
@@ -158,7 +158,7 @@ public override object FunctionMain (  object __obj__ )
             // FunctionMain runs at startup and clears the armed output, so the value held in
             // ARMED_OUTPUT does not survive a restart and input presses do nothing until an output
             // is chosen again.
-            _SplusNVRAM.ARMED_OUTPUT = (ushort) (0) ; 
+            _SplusNVRAM.ARMED_OUTPUT = 0 ; 
             
         }
         catch(System.Exception e) { ObjectCatchHandler(e); }
